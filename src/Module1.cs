@@ -52,106 +52,112 @@ internal partial class Module1
     [FixedAddressValueType]
     internal unsafe static delegate*<void>* __onexitbegin_app_domain;
 
+    [DllImport("Module1Native", EntryPoint="AtomicAddSeqCst", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint AtomicAddSeqCst(uint* p0, uint p1);
 
+    [DllImport("Module1Native", EntryPoint="AtomicAddRelaxed", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint AtomicAddRelaxed(uint* p0, uint p1);
 
+    [DllImport("Module1Native", EntryPoint="AtomicAddAcquire", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint AtomicAddAcquire(uint* p0, uint p1);
 
+    [DllImport("Module1Native", EntryPoint="AtomicAddRelease", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint AtomicAddRelease(uint* p0, uint p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringConstruct(QString* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QStringDestruct(QString* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QListDataBegin", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void** QListDataBegin(QListData* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QListDataEnd", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void** QListDataEnd(QListData* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="_invalid_parameter_noinfo_noreturn", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _invalid_parameter_noinfo_noreturn();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QListDataDispose", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QListDataDispose(QListData.Data* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="__CxxQueryExceptionSize", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("Module1Native", EntryPoint="_CxxThrowException", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QVariantDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QVariantDestruct(QVariant* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="__CxxDetectRethrow", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="__CxxUnregisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="__CxxExceptionFilter", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
+    [DllImport("Module1Native", EntryPoint="delete", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* p0, uint p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="__std_exception_copy", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="RaiseError", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void RaiseError(sbyte* p0);
 
+    [DllImport("Module1Native", EntryPoint="new", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* @new(uint p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="__CxxRegisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="memmove", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
@@ -160,637 +166,638 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DeleteArray(void* p0, uint p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="__std_exception_destroy", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("Module1Native", EntryPoint="GlobalAlloc", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* GlobalAlloc(uint p0, uint p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void free(void* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPointConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPoint* QPointConstruct(QPoint* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPointConstruct2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPoint* QPointConstruct(QPoint* p0, int p1, int p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QColorConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QColor* QColorConstruct(QColor* p0, int p1, int p2, int p3, int p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QEventType", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QEvent.Type QEventType(QEvent* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QMouseEventPos", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPoint* QMouseEventPos(QMouseEvent* p0, QPoint* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QMouseEventButton", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe Qt.MouseButton QMouseEventButton(QMouseEvent* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QMouseEventButtons", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe at* QMouseEventButtons(QMouseEvent* p0, at* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QKeyEventKey", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QKeyEventKey(QKeyEvent* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="DefaultTimerType", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern Qt.TimerType DefaultTimerType(int p0);
 
+    [DllImport("Module1Native", EntryPoint="ConstructSlotObject", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QtPrivate.ca* ConstructSlotObject(QtPrivate.ca* p0, f.__l5.bz p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetWinId", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe uint QWidgetWinId(QWidget* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetPos", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPoint* QWidgetPos(QWidget* p0, QPoint* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetSetGraphicsEffect", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetSetGraphicsEffect(QWidget* p0, QGraphicsEffect* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetSetStyleSheet", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetSetStyleSheet(QWidget* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetShow", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetShow(QWidget* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetActivateWindow", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetActivateWindow(QWidget* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetMove", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetMove(QWidget* p0, QPoint* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetSetWindowFlags", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetSetWindowFlags(QWidget* p0, ar p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetSetAttribute", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetSetAttribute(QWidget* p0, Qt.WidgetAttribute p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetKeyPressEvent", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetKeyPressEvent(QWidget* p0, QKeyEvent* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QVariantConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QVariant* QVariantConstruct(QVariant* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QDialogConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QDialog* QDialogConstruct(QDialog* p0, QWidget* p1, ar p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QDialogDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QDialogDestruct(QDialog* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QDialogEventFilter", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QDialogEventFilter(QDialog* p0, QObject* p1, QEvent* p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QGraphicsEffectUpdate", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QGraphicsEffectUpdate(QGraphicsEffect* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QColorAssign", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QColor* QColorAssign(QColor* p0, QColor* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="IsClosingDown", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool IsClosingDown();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QTimerSingleShot", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QTimerSingleShot(int p0, Qt.TimerType p1, QObject* p2, QtPrivate.QSlotObjectBase* p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectInstallEventFilter", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QObjectInstallEventFilter(QObject* p0, QObject* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectSetProperty", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QObjectSetProperty(QObject* p0, sbyte* p1, QVariant* p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("Module1Native", EntryPoint="SetForegroundWindow", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int SetForegroundWindow(HWND__* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPointFConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPointF* QPointFConstruct(QPointF* p0, double p1, double p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPointFConstruct2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPointF* QPointFConstruct(QPointF* p0, QPoint* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QSizeConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QSize* QSizeConstruct(QSize* p0, int p1, int p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QSizeWidth", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QSizeWidth(QSize* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QSizeHeight", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QSizeHeight(QSize* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QRectFConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QRectF* QRectFConstruct(QRectF* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QRectFAdjusted", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QRectF* QRectFAdjusted(QRectF* p0, QRectF* p1, double p2, double p3, double p4, double p5);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QRectFUnited", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QRectF* QRectFUnited(QRectF* p0, QRectF* p1, QRectF* p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QColorConstruct2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QColor* QColorConstruct(QColor* p0, QColor* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QTransformConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QTransform* QTransformConstruct(QTransform* p0, QTransform* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterDrawPixmap", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QPainterDrawPixmap(QPainter* p0, QPointF* p1, QPixmap* p2, QRectF* p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterDrawImage", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QPainterDrawImage(QPainter* p0, QPoint* p1, QImage* p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QImageConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QImage* QImageConstruct(QImage* p0, QSize* p1, QImage.Format p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QImageDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QImageDestruct(QImage* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QImageAssign", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QImage* QImageAssign(QImage* p0, QImage* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QImageSize", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QSize* QImageSize(QImage* p0, QSize* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QImageRect", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QRect* QImageRect(QImage* p0, QRect* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QImageFill", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QImageFill(QImage* p0, uint p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QTransformConstruct2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QTransform* QTransformConstruct(QTransform* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPixmapDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QPixmapDestruct(QPixmap* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPixmapIsNull", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QPixmapIsNull(QPixmap* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPixmapSize", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QSize* QPixmapSize(QPixmap* p0, QSize* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPixmapScaled", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPixmap* QPixmapScaled(QPixmap* p0, QPixmap* p1, QSize* p2, Qt.AspectRatioMode p3, Qt.TransformationMode p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QGraphicsEffectConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QGraphicsEffect* QGraphicsEffectConstruct(QGraphicsEffect* p0, QObject* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QGraphicsEffectDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QGraphicsEffectDestruct(QGraphicsEffect* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QGraphicsEffectDrawSource", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QGraphicsEffectDrawSource(QGraphicsEffect* p0, QPainter* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QGraphicsEffectSourcePixmap", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPixmap* QGraphicsEffectSourcePixmap(QGraphicsEffect* p0, QPixmap* p1, Qt.CoordinateSystem p2, QPoint* p3, QGraphicsEffect.PixmapPadMode p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="qt_blurImage", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void qt_blurImage(QPainter* p0, QImage* p1, double p2, [MarshalAs(UnmanagedType.U1)] bool p3, [MarshalAs(UnmanagedType.U1)] bool p4, int p5);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPainter* QPainterConstruct(QPainter* p0, QPaintDevice* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QPainterDestruct(QPainter* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterBegin", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QPainterBegin(QPainter* p0, QPaintDevice* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterEnd", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QPainterEnd(QPainter* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterSetCompositionMode", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QPainterSetCompositionMode(QPainter* p0, QPainter.CompositionMode p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterSetWorldTransform", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QPainterSetWorldTransform(QPainter* p0, QTransform* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterWorldTransform", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QTransform* QPainterWorldTransform(QPainter* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterDrawPixmap2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QPainterDrawPixmap(QPainter* p0, QPointF* p1, QPixmap* p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPainterFillRect", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QPainterFillRect(QPainter* p0, QRect* p1, QColor* p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QCharConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QChar* QCharConstruct(QChar* p0, QLatin1Char p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QByteArrayDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QByteArrayDestruct(QByteArray* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringConstruct2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringConstruct(QString* p0, sbyte* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringFromBytes", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringFromBytes(QString* p0, QByteArray* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringLength", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QStringLength(QString* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringArg", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringArg(QString* p0, QString* p1, int p2, int p3, int p4, QChar p5);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringConstruct3", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringConstruct(QString* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QListDataDispose2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QListDataDispose(QListData* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QIODeviceReadAll", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QByteArray* QIODeviceReadAll(QIODevice* p0, QByteArray* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QFileDeviceClose", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QFileDeviceClose(QFileDevice* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringIndexOf", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QStringIndexOf(QString* p0, QString* p1, int p2, Qt.CaseSensitivity p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringReplace", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringReplace(QString* p0, int p1, int p2, QString* p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QFileConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QFile* QFileConstruct(QFile* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QFileDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QFileDestruct(QFile* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QFileOpen", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QFileOpen(QFile* p0, aq p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="qt_assert_x", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void qt_assert_x(sbyte* p0, sbyte* p1, sbyte* p2, int p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QStringFromLatin1", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringFromLatin1(QString* p0, sbyte* p1, int p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringIsEmpty", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QStringIsEmpty(QString* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetSetMinimumSize", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetSetMinimumSize(QWidget* p0, QSize* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetSetMaximumSize", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetSetMaximumSize(QWidget* p0, QSize* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetResize", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetResize(QWidget* p0, int p1, int p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QSpacerItemConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QSpacerItem* QSpacerItemConstruct(QSpacerItem* p0, int p1, int p2, QSizePolicy.Policy p3, QSizePolicy.Policy p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QLabelConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QLabel* QLabelConstruct(QLabel* p0, QWidget* p1, ar p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QLabelSetTextInteractionFlags", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QLabelSetTextInteractionFlags(QLabel* p0, ah p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QLabelSetText", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QLabelSetText(QLabel* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetSetCursor", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetSetCursor(QWidget* p0, QCursor* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetSetWindowTitle", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QWidgetSetWindowTitle(QWidget* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="qFlagLocation", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe sbyte* qFlagLocation(sbyte* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QCoreApplicationTranslate", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QCoreApplicationTranslate(QString* p0, sbyte* p1, sbyte* p2, sbyte* p3, int p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QHBoxLayoutConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QHBoxLayout* QHBoxLayoutConstruct(QHBoxLayout* p0, QWidget* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QHBoxLayoutConstruct2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QHBoxLayout* QHBoxLayoutConstruct(QHBoxLayout* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QAbstractButtonSetText", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QAbstractButtonSetText(QAbstractButton* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QMetaObjectConnectSlotsByName", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QMetaObjectConnectSlotsByName(QObject* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QConnectionDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QConnectionDestruct(QMetaObject.Connection* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QFrameConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QFrame* QFrameConstruct(QFrame* p0, QWidget* p1, ar p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QFrameSetFrameShape", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QFrameSetFrameShape(QFrame* p0, QFrame.Shape p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QFrameSetFrameShadow", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QFrameSetFrameShadow(QFrame* p0, QFrame.Shadow p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QCursorConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QCursor* QCursorConstruct(QCursor* p0, Qt.CursorShape p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QCursorDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QCursorDestruct(QCursor* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QLayoutSetContentsMargins", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QLayoutSetContentsMargins(QLayout* p0, int p1, int p2, int p3, int p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QPushButtonConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QPushButton* QPushButtonConstruct(QPushButton* p0, QWidget* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectObjectName", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QObjectObjectName(QObject* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectSetObjectName", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QObjectSetObjectName(QObject* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QObjectConnect", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QMetaObject.Connection* QObjectConnect(QMetaObject.Connection* p0, QObject* p1, sbyte* p2, QObject* p3, sbyte* p4, Qt.ConnectionType p5);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QBoxLayoutAddWidget", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QBoxLayoutAddWidget(QBoxLayout* p0, QWidget* p1, int p2, ah p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QBoxLayoutAddLayout", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QBoxLayoutAddLayout(QBoxLayout* p0, QLayout* p1, int p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QBoxLayoutSetSpacing", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QBoxLayoutSetSpacing(QBoxLayout* p0, int p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QVBoxLayoutConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QVBoxLayout* QVBoxLayoutConstruct(QVBoxLayout* p0, QWidget* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QWidgetClose", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QWidgetClose(QWidget* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="CurrentUser", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.cm* CurrentUser();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserIsLoggedIn", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QUserIsLoggedIn(QUser* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserIsActive", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QUserIsActive(QUser* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringToStdWString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.ap* QStringToStdWString(QString* p0, std.ap* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QStringFromStdWString", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringFromStdWString(QString* p0, std.ap* p1);
@@ -799,284 +806,284 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DeleteArray(void* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QByteArraySize", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QByteArraySize(QByteArray* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QByteArrayData", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe sbyte* QByteArrayData(QByteArray* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QObjectTranslate", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QObjectTranslate(QString* p0, sbyte* p1, sbyte* p2, int p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QListDataDetachGrow", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QListData.Data* QListDataDetachGrow(QListData* p0, int* p1, int p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QListDataAppend", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void** QListDataAppend(QListData* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QTranslatorConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QTranslator* QTranslatorConstruct(QTranslator* p0, QObject* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QTranslatorLoad", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QTranslatorLoad(QTranslator* p0, QString* p1, QString* p2, QString* p3, QString* p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QCoreApplicationInstallTranslator", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QCoreApplicationInstallTranslator(QTranslator* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserHelpConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QUserHelp* QUserHelpConstruct(QUserHelp* p0, QWidget* p1, QObject* p2);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserHelpClose", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QUserHelpClose(QUserHelp* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserHelpShow", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QUserHelpShow(QUserHelp* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserHelpUpdate", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QUserHelpUpdate(QUserHelp* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserHelpIsShown", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QUserHelpIsShown(QUserHelp* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserHelpHide", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QUserHelpHide(QUserHelp* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserHelpMove", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QUserHelpMove(QUserHelp* p0, QPoint* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserHelpIsActive", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QUserHelpIsActive(QUserHelp* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="CurrentHttpClient", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.cq* CurrentHttpClient();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QHttpClientSetMode", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QHttpClientSetMode(QHttpClient* p0, int p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QHttpClientStop", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QHttpClientStop(QHttpClient* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserIsMember", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool QUserIsMember(QUser* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserType", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QUserType(QUser* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserName", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QUserName(QUser* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserSetProduct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QUserSetProduct(QUser* p0, QEvroviaProduct* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QUserLoad", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QUserLoad(QUser* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QApplicationConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QApplication* QApplicationConstruct(QApplication* p0, int* p1, sbyte** p2, int p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("libjsoncpp.so.25", EntryPoint="_ZN4Json5ValueC1ERKS0_", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe Json.Value* JsonValueConstruct(Json.Value* p0, Json.Value* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("libjsoncpp.so.25", EntryPoint="_ZN4Json5ValueC1ENS_9ValueTypeE", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe Json.Value* JsonValueConstruct(Json.Value* p0, Json.ValueType p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("libjsoncpp.so.25", EntryPoint="_ZN4Json5ValueD1Ev", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void JsonValueDestruct(Json.Value* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="ApplyAppSettings", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ApplyAppSettings(QString* p0, QString* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QGetEnv", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QByteArray* QGetEnv(QByteArray* p0, sbyte* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("Module1Native", EntryPoint="GetCommandLineA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe sbyte* GetCommandLineA();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QStringArg2", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* QStringArg(QString* p0, QString* p1, QString* p2, int p3, QChar p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="InitializeLibrary", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void InitializeLibrary();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="ShutdownLibrary", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void ShutdownLibrary();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="GetAppName", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QString* GetAppName();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="SetDebugEnabled([MarshalAs", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void SetDebugEnabled([MarshalAs(UnmanagedType.U1)] bool p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="SetAppName", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetAppName(QString* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="SetArguments", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void SetArguments(QStringList* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QObject* QObjectConstruct(QObject* p0, QObject* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QObjectDestruct(QObject* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QEvroviaProductConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QEvroviaProduct* QEvroviaProductConstruct(QEvroviaProduct* p0, QAppType p1, QString* p2, QString* p3, QString* p4);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QEvroviaProductDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QEvroviaProductDestruct(QEvroviaProduct* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="qUnregisterResourceData", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool qUnregisterResourceData(int p0, byte* p1, byte* p2, byte* p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="qRegisterResourceData", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool qRegisterResourceData(int p0, byte* p1, byte* p2, byte* p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="qResourceFeatureZlib", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern byte qResourceFeatureZlib();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QDialogMetacast", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* QDialogMetacast(QDialog* p0, sbyte* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QDialogMetacall", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QDialogMetacall(QDialog* p0, QMetaObject.Call p1, int p2, void** p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectDataDynamicMetaObject", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QMetaObject* QObjectDataDynamicMetaObject(QObjectData* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectMetacast", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* QObjectMetacast(QObject* p0, sbyte* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QObjectMetacall", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QObjectMetacall(QObject* p0, QMetaObject.Call p1, int p2, void** p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="QMetaObjectActivate", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QMetaObjectActivate(QObject* p0, QMetaObject* p1, int p2, void** p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QGraphicsEffectMetacast", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* QGraphicsEffectMetacast(QGraphicsEffect* p0, sbyte* p1);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("Module1Native", EntryPoint="QGraphicsEffectMetacall", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int QGraphicsEffectMetacall(QGraphicsEffect* p0, QMetaObject.Call p1, int p2, void** p3);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="__FrameUnwindFilter", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="terminate", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void terminate();
@@ -1085,17 +1092,17 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* _getFiberPtrId();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="_cexit", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _cexit();
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("Module1Native", EntryPoint="Sleep", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void Sleep(uint p0);
 
-    [DllImport("", EntryPoint="", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("Module1Native", EntryPoint="abort", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void abort();
@@ -1307,9 +1314,9 @@ internal partial class Module1
         }
         uint length = (uint)(scan - CmdLine);
         // The table is sized for the most arguments a line of this length can hold, about one per
-        // two characters, plus a null terminator. For example, length 5 gives ((5+2)>>1)*4+4 = 16
+        // two characters, plus a null terminator. For example, length 5 with 8-byte pointers gives ((5+2)>>1)*8+8 = 32
         // bytes, which is four pointer slots.
-        uint tableBytes = ((length + 2U) >> 1) * 4U + 4U;
+        uint tableBytes = ((length + 2U) >> 1) * (uint)sizeof(sbyte*) + (uint)sizeof(sbyte*);
         // The extra 2 bytes leave room for the final terminator written after the loop, even when
         // every input character is copied.
         sbyte** argv = (sbyte**)GlobalAlloc(0U, length + tableBytes + 2U);

@@ -1,0 +1,74 @@
+using System.Runtime.InteropServices;
+using System.Security;
+
+// The app's part of Module1 that the native half held: dialog and widget handlers, pending work and
+// the login refresh.
+internal partial class Module1
+{
+    [DllImport("Module1Native", EntryPoint="QDialogAccept", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void QDialogAccept(QDialog* p0);
+
+    [DllImport("Module1Native", EntryPoint="QDialogReject", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void QDialogReject(QDialog* p0);
+
+    [DllImport("Module1Native", EntryPoint="QCoreApplicationProcessEvents", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void QCoreApplicationProcessEvents(int p0);
+
+    internal unsafe static void sd(QBaseDialog* dialog)
+    {
+        QDialogAccept((QDialog*)dialog);
+    }
+
+    internal unsafe static void se(QBaseDialog* dialog)
+    {
+        QDialogReject((QDialog*)dialog);
+    }
+
+    // QHomeDialog's signals: 0 the first choice, 1 the second.
+    internal unsafe static void vx(QHomeDialog* dialog)
+    {
+        fixed (QMetaObject* metaObject = &QHomeDialog.staticMetaObject)
+        {
+            QMetaObjectActivate((QObject*)dialog, metaObject, 0, null);
+        }
+    }
+
+    internal unsafe static void vy(QHomeDialog* dialog)
+    {
+        fixed (QMetaObject* metaObject = &QHomeDialog.staticMetaObject)
+        {
+            QMetaObjectActivate((QObject*)dialog, metaObject, 1, null);
+        }
+    }
+
+    // QUserGifWidget's signals: 0 aborted, 1 finished.
+    internal unsafe static void wa(QUserGifWidget* widget)
+    {
+        fixed (QMetaObject* metaObject = &QUserGifWidget.staticMetaObject)
+        {
+            QMetaObjectActivate((QObject*)widget, metaObject, 0, null);
+        }
+    }
+
+    internal unsafe static void wb(QUserGifWidget* widget)
+    {
+        fixed (QMetaObject* metaObject = &QUserGifWidget.staticMetaObject)
+        {
+            QMetaObjectActivate((QObject*)widget, metaObject, 1, null);
+        }
+    }
+
+    // The app's pending work is the single-shot calls that are due; 0 is QEventLoop::AllEvents.
+    internal unsafe static void ui(QGlobalApp* app)
+    {
+        QCoreApplicationProcessEvents(0);
+    }
+
+    internal unsafe static void uu(QGlobalApp* app)
+    {
+        UpdateUserHelp(app, true);
+    }
+}
