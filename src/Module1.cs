@@ -1242,27 +1242,27 @@ internal partial class Module1
 
     /// <summary>
     /// Returns a block whose address is a multiple of 32, with the address the allocator returned
-    /// kept in the 4 bytes just below it. The matching free must read that stored address back, not
+    /// kept in the 8 bytes just below it. The matching free must read that stored address back, not
     /// free the aligned pointer.
     /// </summary>
     internal unsafe static void* AllocateAligned(uint _Bytes)
     {
-        // 35 extra bytes is 31 bytes of alignment slack plus 4 bytes for the stored address. If
+        // 39 extra bytes is 31 bytes of alignment slack plus 8 bytes for the stored address. If
         // the addition wraps (for example _Bytes = 0xFFFFFFF0), the request becomes uint.MaxValue
         // so it fails instead of returning a block that is too small.
-        uint blockSize = _Bytes + 35U;
+        uint blockSize = _Bytes + 39U;
         if (blockSize <= _Bytes)
         {
             blockSize = uint.MaxValue;
         }
-        uint block = (uint)@new(blockSize);
+        nuint block = (nuint)@new(blockSize);
         if (block != 0U)
         {
-            // Rounds (block + 35) down to a multiple of 32. For example, block 0x1004 gives 0x1027
-            // & ~31 = 0x1020. That leaves at least 4 bytes below the result for the stored address
+            // Rounds (block + 39) down to a multiple of 32. For example, block 0x1004 gives 0x102B
+            // & ~31 = 0x1020. That leaves at least 8 bytes below the result for the stored address
             // and at least _Bytes bytes above it.
-            void* aligned = (void*)((block + 35U) & 4294967264U);
-            *(int*)((byte*)aligned - 4) = (int)block;
+            void* aligned = (void*)((block + 39U) & ~(nuint)31U);
+            *(nuint*)((byte*)aligned - 8) = block;
             return aligned;
         }
         // Reached only when the allocation returned null. The call is expected not to return, so
@@ -1443,20 +1443,20 @@ internal partial class Module1
 
 
     /// <summary>
-    /// Replaces matches one at a time and always searches again from the start, so a replacement
-    /// that itself contains srcFont would be found again.
+    /// Replaces matches one at a time and searches again just past each replacement, so a
+    /// replacement that itself contains srcFont is not found again.
     /// </summary>
     internal unsafe static void ReplaceFont(QString* qss, QString* srcFont, QString* destFont)
     {
         int index = QStringIndexOf(qss, srcFont, 0, Qt.CaseSensitivity.CaseSensitive);
-        if (index > 0)
+        if (index >= 0)
         {
             do
             {
                 QStringReplace(qss, index, QStringLength(srcFont), destFont);
-                index = QStringIndexOf(qss, srcFont, 0, Qt.CaseSensitivity.CaseSensitive);
+                index = QStringIndexOf(qss, srcFont, index + QStringLength(destFont), Qt.CaseSensitivity.CaseSensitive);
             }
-            while (index > 0);
+            while (index >= 0);
         }
     }
 
