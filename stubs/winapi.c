@@ -13,3 +13,14 @@ void *GlobalAlloc(uint32_t flags, uint32_t bytes)
 {
     return (flags & 0x40u) ? calloc(1, bytes ? bytes : 1) : malloc(bytes ? bytes : 1);
 }
+
+/* USER32: the foreground window is the last one brought to the front. */
+static void *foreground_window;
+
+int SetForegroundWindow(void *window)
+{
+    foreground_window = window;
+    return window != NULL;
+}
+
+void *GetForegroundWindow(void) { return foreground_window; }
