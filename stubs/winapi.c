@@ -24,3 +24,26 @@ int SetForegroundWindow(void *window)
 }
 
 void *GetForegroundWindow(void) { return foreground_window; }
+
+/* KERNEL32: the process's command line, read from /proc, its arguments joined by spaces and
+   quoted where they hold whitespace. */
+#include <stdio.h>
+#include <string.h>
+
+char *GetCommandLineA(void)
+{
+    static char line[32768];
+    char raw[32768];
+    FILE *file = fopen("/proc/self/cmdline", "rb");
+    size_t size = file ? fread(raw, 1, sizeof raw - 1, file) : 0, used = 0;
+    if (file)
+        fclose(file);
+    for (size_t at = 0; at < size && used + 4 < sizeof line; at += strlen(raw + at) + 1)
+    {
+        raw[size] = 0;
+        int quoted = strpbrk(raw + at, " \t") != NULL || !raw[at];
+        used += snprintf(line + used, sizeof line - used, used ? (quoted ? " \"%s\"" : " %s") : (quoted ? "\"%s\"" : "%s"), raw + at);
+    }
+    line[used < sizeof line ? used : sizeof line - 1] = 0;
+    return line;
+}
