@@ -26,8 +26,6 @@ void *QObjectConstruct(void *self, void *parent)
     return self;
 }
 
-void QObjectDestruct(void *self) { free(state_of(self)); }
-
 void *QDialogConstruct(void *self, void *parent, int flags)
 {
     (void)flags;

@@ -38,9 +38,9 @@ char *GetCommandLineA(void)
     size_t size = file ? fread(raw, 1, sizeof raw - 1, file) : 0, used = 0;
     if (file)
         fclose(file);
+    raw[size] = 0;
     for (size_t at = 0; at < size && used + 4 < sizeof line; at += strlen(raw + at) + 1)
     {
-        raw[size] = 0;
         int quoted = strpbrk(raw + at, " \t") != NULL || !raw[at];
         used += snprintf(line + used, sizeof line - used, used ? (quoted ? " \"%s\"" : " %s") : (quoted ? "\"%s\"" : "%s"), raw + at);
     }
