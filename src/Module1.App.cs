@@ -30,34 +30,31 @@ internal partial class Module1
     // QHomeDialog's signals: 0 the first choice, 1 the second.
     internal unsafe static void vx(QHomeDialog* dialog)
     {
-        fixed (QMetaObject* metaObject = &QHomeDialog.staticMetaObject)
-        {
-            QMetaObjectActivate((QObject*)dialog, metaObject, 0, null);
-        }
+        EmitSignal((QObject*)dialog, ref QHomeDialog.staticMetaObject, 0);
     }
 
     internal unsafe static void vy(QHomeDialog* dialog)
     {
-        fixed (QMetaObject* metaObject = &QHomeDialog.staticMetaObject)
-        {
-            QMetaObjectActivate((QObject*)dialog, metaObject, 1, null);
-        }
+        EmitSignal((QObject*)dialog, ref QHomeDialog.staticMetaObject, 1);
     }
 
     // QUserGifWidget's signals: 0 aborted, 1 finished.
     internal unsafe static void wa(QUserGifWidget* widget)
     {
-        fixed (QMetaObject* metaObject = &QUserGifWidget.staticMetaObject)
-        {
-            QMetaObjectActivate((QObject*)widget, metaObject, 0, null);
-        }
+        EmitSignal((QObject*)widget, ref QUserGifWidget.staticMetaObject, 0);
     }
 
     internal unsafe static void wb(QUserGifWidget* widget)
     {
-        fixed (QMetaObject* metaObject = &QUserGifWidget.staticMetaObject)
+        EmitSignal((QObject*)widget, ref QUserGifWidget.staticMetaObject, 1);
+    }
+
+    // A signal without arguments, emitted as moc's code does.
+    internal unsafe static void EmitSignal(QObject* sender, ref QMetaObject metaObject, int index)
+    {
+        fixed (QMetaObject* staticMetaObject = &metaObject)
         {
-            QMetaObjectActivate((QObject*)widget, metaObject, 1, null);
+            QMetaObjectActivate(sender, staticMetaObject, index, null);
         }
     }
 
