@@ -2279,7 +2279,7 @@ internal partial class Module1
                     }
                     catch (OutOfMemoryException)
                     {
-                        IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4U + 8U)));
+                        IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*)begin), new IntPtr((int)(*__pexit_list_size * 4U + 16U)));
                         end = (delegate*<void>*)((byte*)grown.ToPointer() + usedBytes);
                         begin = (delegate*<void>*)grown.ToPointer();
                         *__pexit_list_size = *__pexit_list_size + 4U;
