@@ -15,28 +15,28 @@ internal partial class Module1
     }
 
     [FixedAddressValueType]
-    internal unsafe static delegate*<void>* qb;
+    internal unsafe static delegate*<void>* __onexitbegin_m;
 
     [FixedAddressValueType]
-    internal unsafe static delegate*<void>* qf;
+    internal unsafe static delegate*<void>* __onexitend_m;
 
     [FixedAddressValueType]
-    internal static uint qc;
+    internal static uint __exit_list_size;
 
     [FixedAddressValueType]
-    internal static bool pg;
+    internal static bool perProcessInitialized;
 
     [FixedAddressValueType]
-    internal static bool pn;
+    internal static bool nativeInitialized;
 
     [FixedAddressValueType]
-    internal static bool pk;
+    internal static bool nativeStartedHere;
 
     [FixedAddressValueType]
-    internal static bool pe;
+    internal static bool startupFlag;
 
     [FixedAddressValueType]
-    internal static int ph;
+    internal static int domainCount;
 
     // No DllMain is under way.
     [FixedAddressValueType]
@@ -62,7 +62,7 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal unsafe static void xh(c.LanguageSupport* support)
+    internal unsafe static void RunStartupStages(c.LanguageSupport* support)
     {
         isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (isDefaultDomain)
@@ -74,17 +74,17 @@ internal partial class Module1
         vtablesProgress = c.Progress.Finished;
         WriteHandleString((dd*)support, "The C++ module failed to load during native initialization.\n");
         nativeProgress = c.Progress.Started;
-        if (wq() && !pn && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
+        if (HasNativeStartup() && !nativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
         {
             __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
-            pk = true;
+            nativeStartedHere = true;
             __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
         }
-        pn = true;
+        nativeInitialized = true;
         nativeProgress = c.Progress.Finished;
         WriteHandleString((dd*)support, "The C++ module failed to load during process initialization.\n");
         perProcessProgress = c.Progress.Started;
-        if (wp() && !pg)
+        if (HasPerProcessStartup() && !perProcessInitialized)
         {
             _initatexit_m();
             RegisterFirstCleanup();
@@ -92,7 +92,7 @@ internal partial class Module1
             RegisterThirdCleanup();
             RegisterFourthCleanup();
         }
-        pg = true;
+        perProcessInitialized = true;
         perProcessProgress = c.Progress.Finished;
         WriteHandleString((dd*)support, "The C++ module failed to load during appdomain initialization.\n");
         perAppDomainProgress = c.Progress.Started;
@@ -104,30 +104,30 @@ internal partial class Module1
 
     // The default domain's part of start-up: it raises the start-up flag.
     [SecurityCritical]
-    internal static void wt()
+    internal static void SetStartupFlag()
     {
-        pe = true;
+        startupFlag = true;
     }
 
     // The per-process initializers are the four Register*Cleanup calls.
-    internal static bool wp()
+    internal static bool HasPerProcessStartup()
     {
         return true;
     }
 
     // The native half always has start-up work.
-    internal static bool wq()
+    internal static bool HasNativeStartup()
     {
         return true;
     }
 
     [SecurityCritical]
-    internal unsafe static void xk()
+    internal unsafe static void UninitializeDefaultDomain()
     {
         ExitCallback(null);
     }
 
-    internal unsafe static int qp(std._Atomic_int* value, std.memory_order order)
+    internal unsafe static int AtomicLoad(std._Atomic_int* value, std.memory_order order)
     {
         return Volatile.Read(ref value->_Storage);
     }
@@ -135,9 +135,9 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static int _atexit_m(delegate*<void> func)
     {
-        fixed (uint* size = &qc)
-        fixed (delegate*<void>** end = &qf)
-        fixed (delegate*<void>** begin = &qb)
+        fixed (uint* size = &__exit_list_size)
+        fixed (delegate*<void>** end = &__onexitend_m)
+        fixed (delegate*<void>** begin = &__onexitbegin_m)
         {
             return _atexit_helper(func, size, end, begin);
         }
@@ -146,9 +146,9 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static void _exit_callback()
     {
-        fixed (uint* size = &qc)
-        fixed (delegate*<void>** end = &qf)
-        fixed (delegate*<void>** begin = &qb)
+        fixed (uint* size = &__exit_list_size)
+        fixed (delegate*<void>** end = &__onexitend_m)
+        fixed (delegate*<void>** begin = &__onexitbegin_m)
         {
             RunExitList(size, end, begin);
         }
@@ -187,20 +187,20 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal unsafe static void xy(object value)
+    internal unsafe static void AllocLockHandle(object value)
     {
         lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
     [SecurityCritical]
-    internal static object xz()
+    internal static object GetLockObject()
     {
         ValueType handle = GetLockHandle();
         return handle == null ? null : ((GCHandle)handle).Target;
     }
 
     [SecurityCritical]
-    internal unsafe static void ya()
+    internal unsafe static void FreeLockHandle()
     {
         ValueType handle = GetLockHandle();
         if (handle != null)
@@ -211,22 +211,22 @@ internal partial class Module1
     }
 
     // The exit-time cleanups that Register*Cleanup put on the process exit list.
-    internal static void tq()
+    internal static void FirstCleanup()
     {
         // Nothing of the first commit's needs ending here.
     }
 
-    internal static void tp()
+    internal static void SecondCleanup()
     {
         // Nothing of the first commit's needs ending here.
     }
 
-    internal static void tx()
+    internal static void ThirdCleanup()
     {
         // Nothing of the first commit's needs ending here.
     }
 
-    internal static void xv()
+    internal static void FourthCleanup()
     {
         // Nothing of the first commit's needs ending here.
     }

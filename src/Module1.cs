@@ -1142,7 +1142,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool DerefCount(QtPrivate.RefCount* refCount)
     {
-        int count = qp((std._Atomic_int*)refCount, std.memory_order.memory_order_relaxed);
+        int count = AtomicLoad((std._Atomic_int*)refCount, std.memory_order.memory_order_relaxed);
         if (count == 0)
         {
             return false;
@@ -1525,13 +1525,13 @@ internal partial class Module1
 
     internal unsafe static void RegisterFirstCleanup()
     {
-        _atexit_m(&tq);
+        _atexit_m(&FirstCleanup);
     }
 
 
     internal unsafe static void RegisterSecondCleanup()
     {
-        _atexit_m(&tp);
+        _atexit_m(&SecondCleanup);
     }
 
     /// <summary>
@@ -1578,7 +1578,7 @@ internal partial class Module1
 
     internal unsafe static void RegisterThirdCleanup()
     {
-        _atexit_m(&tx);
+        _atexit_m(&ThirdCleanup);
     }
 
 
@@ -1875,13 +1875,13 @@ internal partial class Module1
     {
         // Initialization is needed when either start-up path has not yet finished. The second path
         // also requires the native runtime to still be uninitialized.
-        return (wp() && !pg) || (wq() && !pn && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
+        return (HasPerProcessStartup() && !perProcessInitialized) || (HasNativeStartup() && !nativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool GetStartupFlag()
     {
-        return pe;
+        return startupFlag;
     }
 
 
@@ -1931,7 +1931,7 @@ internal partial class Module1
     {
         // Stores the message that is reported if initializing the default domain fails.
         WriteHandleString((dd*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        wt();
+        SetStartupFlag();
     }
 
     [SecurityCritical]
@@ -1953,17 +1953,17 @@ internal partial class Module1
     internal unsafe static int ExitCallback(void* cookie)
     {
         // The exit callbacks run before the start-up flags are cleared. The native runtime is shut
-        // down only if pk records that this code started it, and its state is reset so a later
+        // down only if nativeStartedHere records that this code started it, and its state is reset so a later
         // load can initialize it again.
         _exit_callback();
-        pg = false;
-        if (pk)
+        perProcessInitialized = false;
+        if (nativeStartedHere)
         {
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            pk = false;
+            nativeStartedHere = false;
         }
-        pn = false;
+        nativeInitialized = false;
         return 0;
     }
 
@@ -1981,11 +1981,11 @@ internal partial class Module1
                 // The process-wide teardown runs only when the last domain using the module drops
                 // the shared count to zero. The decrement comes before the exit callbacks, so the
                 // result is decided before any callback runs.
-                bool last = Interlocked.Decrement(ref ph) == 0;
+                bool last = Interlocked.Decrement(ref domainCount) == 0;
                 InvokeAppExitCallback();
                 if (last)
                 {
-                    xk();
+                    UninitializeDefaultDomain();
                 }
             }
         }
@@ -2000,11 +2000,11 @@ internal partial class Module1
         {
             // Same ordering as DomainUnload. Any exception here is wrapped together with the
             // original load failure, so neither is lost.
-            bool last = Interlocked.Decrement(ref ph) == 0;
+            bool last = Interlocked.Decrement(ref domainCount) == 0;
             InvokeAppExitCallback();
             if (last)
             {
-                xk();
+                UninitializeDefaultDomain();
             }
         }
         catch (Exception nestedException)
@@ -2050,10 +2050,10 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref ph);
+                Interlocked.Increment(ref domainCount);
                 counted = true;
             }
-            xh(support);
+            RunStartupStages(support);
         }
         catch (Exception ex)
         {
@@ -2113,7 +2113,7 @@ internal partial class Module1
 
     internal unsafe static void RegisterFourthCleanup()
     {
-        _atexit_m(&xv);
+        _atexit_m(&FourthCleanup);
     }
 
     [DebuggerStepThrough]
@@ -2140,7 +2140,7 @@ internal partial class Module1
     {
         // The old handle pointer is cleared before the new object is stored.
         lockHandle = null;
-        xy(value);
+        AllocLockHandle(value);
     }
 
     [DebuggerStepThrough]
@@ -2148,7 +2148,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool LockExists()
     {
-        return xz() != null;
+        return GetLockObject() != null;
     }
 
     /// <summary>
@@ -2176,7 +2176,7 @@ internal partial class Module1
         lockRefCount--;
         if (lockRefCount == 0)
         {
-            ya();
+            FreeLockHandle();
         }
     }
 
@@ -2184,14 +2184,14 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static void EnterLock()
     {
-        Monitor.Enter(xz());
+        Monitor.Enter(GetLockObject());
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
     internal static void ExitLock()
     {
-        Monitor.Exit(xz());
+        Monitor.Exit(GetLockObject());
     }
 
     [SecurityCritical]
@@ -2314,9 +2314,9 @@ internal partial class Module1
             // 128 bytes holds 32 four-byte entries, which matches the starting capacity of 32.
             IntPtr intPtr = Marshal.AllocHGlobal(128);
             // The list starts empty, with begin equal to end, and both are stored encoded.
-            qb = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            qf = qb;
-            qc = 32u;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             result = 1;
         }
         return result;

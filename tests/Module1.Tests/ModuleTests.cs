@@ -18,7 +18,7 @@ public unsafe class ModuleTests
     }
 
     // The build stores the exit lists' pointers to function pointers as pointers to IntPtr.
-    static long Entries() => (IntPtr*)Module1.DecodePointer(Module1.qf) - (IntPtr*)Module1.DecodePointer(Module1.qb);
+    static long Entries() => (IntPtr*)Module1.DecodePointer(Module1.__onexitend_m) - (IntPtr*)Module1.DecodePointer(Module1.__onexitbegin_m);
 
     [Fact]
     public void StartUpFinishesEveryStageAndRegistersTheUnloadHandler()
@@ -42,29 +42,29 @@ public unsafe class ModuleTests
         {
             Assert.Equal(0, Module1._atexit_helper(&First, size, end, begin));
         }
-        Module1.ph = 2;
+        Module1.domainCount = 2;
         Module1.DomainUnload(null, EventArgs.Empty);
         Module1.DomainUnload(null, EventArgs.Empty);
         Assert.Equal("1", order);
-        Assert.Equal(1, Module1.ph);
-        Assert.True(Module1.pg);
+        Assert.Equal(1, Module1.domainCount);
+        Assert.True(Module1.perProcessInitialized);
 
         Module1.ResetUninitialized();
         Module1._atexit_m(&Second);
         Module1.DomainUnload(null, EventArgs.Empty);
         Assert.Equal("12", order);
-        Assert.Equal(0, Module1.ph);
-        Assert.False(Module1.pg || Module1.pn || Module1.pk);
+        Assert.Equal(0, Module1.domainCount);
+        Assert.False(Module1.perProcessInitialized || Module1.nativeInitialized || Module1.nativeStartedHere);
         Assert.Equal(Module1.__scrt_native_startup_state.uninitialized, Module1.__scrt_current_native_startup_state);
         Assert.True(Module1.NeedsInitialization());
         Restart();
 
         // Native start-up that this module did not do stays as it is.
-        Module1.pk = false;
+        Module1.nativeStartedHere = false;
         Module1.ExitCallback(null);
-        Assert.False(Module1.pg || Module1.pn);
+        Assert.False(Module1.perProcessInitialized || Module1.nativeInitialized);
         Assert.Equal(Module1.__scrt_native_startup_state.initialized, Module1.__scrt_current_native_startup_state);
-        Module1.ph = 0;
+        Module1.domainCount = 0;
         Module1.__scrt_current_native_startup_state = Module1.__scrt_native_startup_state.uninitialized;
         Module1.TerminateLock();
         Restart();
@@ -76,7 +76,7 @@ public unsafe class ModuleTests
         long registered = Entries();
         Module1.RegisterSecondCleanup();
         Assert.Equal(registered + 1, Entries());
-        Assert.Equal((IntPtr)(delegate*<void>)&Module1.tp, ((IntPtr*)Module1.DecodePointer(Module1.qf))[-1]);
+        Assert.Equal((IntPtr)(delegate*<void>)&Module1.SecondCleanup, ((IntPtr*)Module1.DecodePointer(Module1.__onexitend_m))[-1]);
 
         order = "";
         for (int i = 0; i < 40; i++)
@@ -84,10 +84,10 @@ public unsafe class ModuleTests
             Assert.Equal(0, Module1._atexit_m(i == 0 ? &Second : &First));
         }
         Assert.Equal(registered + 41, Entries());
-        Assert.True(Module1.qc > 32);
+        Assert.True(Module1.__exit_list_size > 32);
         Module1._exit_callback();
         Assert.Equal(new string('1', 39) + "2", order);
-        Assert.Equal(0u, Module1.qc);
+        Assert.Equal(0u, Module1.__exit_list_size);
 
         Module1._initatexit_m();
         Module1.RegisterFirstCleanup();
