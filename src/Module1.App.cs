@@ -17,34 +17,34 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void QCoreApplicationProcessEvents(int p0);
 
-    internal unsafe static void sd(QBaseDialog* dialog)
+    internal unsafe static void BaseDialogAccept(QBaseDialog* dialog)
     {
         QDialogAccept((QDialog*)dialog);
     }
 
-    internal unsafe static void se(QBaseDialog* dialog)
+    internal unsafe static void BaseDialogReject(QBaseDialog* dialog)
     {
         QDialogReject((QDialog*)dialog);
     }
 
     // QHomeDialog's signals: 0 the first choice, 1 the second.
-    internal unsafe static void vx(QHomeDialog* dialog)
+    internal unsafe static void EmitHomeFirstChosen(QHomeDialog* dialog)
     {
         EmitSignal((QObject*)dialog, ref QHomeDialog.staticMetaObject, 0);
     }
 
-    internal unsafe static void vy(QHomeDialog* dialog)
+    internal unsafe static void EmitHomeSecondChosen(QHomeDialog* dialog)
     {
         EmitSignal((QObject*)dialog, ref QHomeDialog.staticMetaObject, 1);
     }
 
     // QUserGifWidget's signals: 0 aborted, 1 finished.
-    internal unsafe static void wa(QUserGifWidget* widget)
+    internal unsafe static void EmitGifAborted(QUserGifWidget* widget)
     {
         EmitSignal((QObject*)widget, ref QUserGifWidget.staticMetaObject, 0);
     }
 
-    internal unsafe static void wb(QUserGifWidget* widget)
+    internal unsafe static void EmitGifFinished(QUserGifWidget* widget)
     {
         EmitSignal((QObject*)widget, ref QUserGifWidget.staticMetaObject, 1);
     }
@@ -59,12 +59,12 @@ internal partial class Module1
     }
 
     // The app's pending work is the single-shot calls that are due; 0 is QEventLoop::AllEvents.
-    internal unsafe static void ui(QGlobalApp* app)
+    internal unsafe static void ProcessPendingEvents(QGlobalApp* app)
     {
         QCoreApplicationProcessEvents(0);
     }
 
-    internal unsafe static void uu(QGlobalApp* app)
+    internal unsafe static void RefreshUserHelp(QGlobalApp* app)
     {
         UpdateUserHelp(app, true);
     }

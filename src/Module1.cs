@@ -1467,23 +1467,23 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void HomeChooseFirst(QHomeDialog* pDlg)
     {
-        vx(pDlg);
+        EmitHomeFirstChosen(pDlg);
         *(int*)((byte*)pDlg + 220) = 1;
-        sd((QBaseDialog*)pDlg);
+        BaseDialogAccept((QBaseDialog*)pDlg);
     }
 
 
     internal unsafe static void HomeChooseSecond(QHomeDialog* pDlg)
     {
-        vy(pDlg);
+        EmitHomeSecondChosen(pDlg);
         *(int*)((byte*)pDlg + 220) = 2;
-        sd((QBaseDialog*)pDlg);
+        BaseDialogAccept((QBaseDialog*)pDlg);
     }
 
 
     internal unsafe static void HomeCancel(QHomeDialog* pDlg)
     {
-        se((QBaseDialog*)pDlg);
+        BaseDialogReject((QBaseDialog*)pDlg);
     }
 
 
@@ -1495,14 +1495,14 @@ internal partial class Module1
 
     internal unsafe static void GifFinishAndClose(QUserGifWidget* pDlg)
     {
-        wb(pDlg);
+        EmitGifFinished(pDlg);
         QWidgetClose((QWidget*)pDlg);
     }
 
 
     internal unsafe static void GifAbortAndClose(QUserGifWidget* pDlg)
     {
-        wa(pDlg);
+        EmitGifAborted(pDlg);
         QWidgetClose((QWidget*)pDlg);
     }
 
@@ -1589,7 +1589,7 @@ internal partial class Module1
 
     internal unsafe static void RunPending(QGlobalApp* app)
     {
-        ui(app);
+        ProcessPendingEvents(app);
     }
 
 
@@ -1636,7 +1636,7 @@ internal partial class Module1
 
     internal unsafe static void OnLoginChanged(QGlobalApp* app)
     {
-        uu(app);
+        RefreshUserHelp(app);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1775,12 +1775,12 @@ internal partial class Module1
             {
                 if (id == 1)
                 {
-                    se((QBaseDialog*)obj);
+                    BaseDialogReject((QBaseDialog*)obj);
                 }
             }
             else
             {
-                sd((QBaseDialog*)obj);
+                BaseDialogAccept((QBaseDialog*)obj);
             }
         }
     }
