@@ -93,7 +93,7 @@ internal static unsafe class Program
             Console.WriteLine($"gif widget: {own[4]}, closed {QWidgetIsVisible(gif) == 0}");
         }
 
-        f.__l5.bz closure;
+        SingleShotLambda closure;
         closure.body = (void*)Marshal.GetFunctionPointerForDelegate(singleShot);
         Module1.SingleShot(20, closure);
         int rounds = 0;
@@ -131,7 +131,7 @@ internal static unsafe class Program
 
     static string Text(QString* text)
     {
-        byte* wstr = stackalloc byte[sizeof(std.ap)];
-        return Module1.ToManagedString(Module1.QStringToStdWString(text, (std.ap*)wstr));
+        byte* wstr = stackalloc byte[sizeof(std.wstring)];
+        return Module1.ToManagedString(Module1.QStringToStdWString(text, (std.wstring*)wstr));
     }
 }

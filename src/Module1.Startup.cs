@@ -69,10 +69,10 @@ internal partial class Module1
         {
             InitializeDefaultAppDomain(support);
         }
-        WriteHandleString((dd*)support, "The C++ module failed to load during vtable initialization.\n");
+        WriteHandleString((GcRootString*)support, "The C++ module failed to load during vtable initialization.\n");
         vtablesProgress = c.Progress.Started;
         vtablesProgress = c.Progress.Finished;
-        WriteHandleString((dd*)support, "The C++ module failed to load during native initialization.\n");
+        WriteHandleString((GcRootString*)support, "The C++ module failed to load during native initialization.\n");
         nativeProgress = c.Progress.Started;
         if (HasNativeStartup() && !nativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
         {
@@ -82,7 +82,7 @@ internal partial class Module1
         }
         nativeInitialized = true;
         nativeProgress = c.Progress.Finished;
-        WriteHandleString((dd*)support, "The C++ module failed to load during process initialization.\n");
+        WriteHandleString((GcRootString*)support, "The C++ module failed to load during process initialization.\n");
         perProcessProgress = c.Progress.Started;
         if (HasPerProcessStartup() && !perProcessInitialized)
         {
@@ -94,7 +94,7 @@ internal partial class Module1
         }
         perProcessInitialized = true;
         perProcessProgress = c.Progress.Finished;
-        WriteHandleString((dd*)support, "The C++ module failed to load during appdomain initialization.\n");
+        WriteHandleString((GcRootString*)support, "The C++ module failed to load during appdomain initialization.\n");
         perAppDomainProgress = c.Progress.Started;
         _initatexit_app_domain();
         perAppDomainProgress = c.Progress.Finished;

@@ -214,7 +214,7 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="QMouseEventButtons", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe at* QMouseEventButtons(QMouseEvent* p0, at* p1);
+    internal static extern unsafe Qt.MouseButtons* QMouseEventButtons(QMouseEvent* p0, Qt.MouseButtons* p1);
 
     [DllImport("Module1Native", EntryPoint="QKeyEventKey", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -229,7 +229,7 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="ConstructSlotObject", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe QtPrivate.ca* ConstructSlotObject(QtPrivate.ca* p0, f.__l5.bz p1);
+    internal static extern unsafe QtPrivate.QFunctorSlotObject* ConstructSlotObject(QtPrivate.QFunctorSlotObject* p0, SingleShotLambda p1);
 
     [DllImport("Module1Native", EntryPoint="QWidgetWinId", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -269,7 +269,7 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="QWidgetSetWindowFlags", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void QWidgetSetWindowFlags(QWidget* p0, ar p1);
+    internal static extern unsafe void QWidgetSetWindowFlags(QWidget* p0, Qt.WindowFlags p1);
 
     [DllImport("Module1Native", EntryPoint="QWidgetSetAttribute", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -289,7 +289,7 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="QDialogConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe QDialog* QDialogConstruct(QDialog* p0, QWidget* p1, ar p2);
+    internal static extern unsafe QDialog* QDialogConstruct(QDialog* p0, QWidget* p1, Qt.WindowFlags p2);
 
     [DllImport("Module1Native", EntryPoint="QDialogDestruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -601,7 +601,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool QFileOpen(QFile* p0, aq p1);
+    internal static extern unsafe bool QFileOpen(QFile* p0, QIODevice.OpenMode p1);
 
     [DllImport("Module1Native", EntryPoint="qt_assert_x", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -642,7 +642,7 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="QLabelConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe QLabel* QLabelConstruct(QLabel* p0, QWidget* p1, ar p2);
+    internal static extern unsafe QLabel* QLabelConstruct(QLabel* p0, QWidget* p1, Qt.WindowFlags p2);
 
     [DllImport("Module1Native", EntryPoint="QLabelSetTextInteractionFlags", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -702,7 +702,7 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="QFrameConstruct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe QFrame* QFrameConstruct(QFrame* p0, QWidget* p1, ar p2);
+    internal static extern unsafe QFrame* QFrameConstruct(QFrame* p0, QWidget* p1, Qt.WindowFlags p2);
 
     [DllImport("Module1Native", EntryPoint="QFrameSetFrameShape", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -778,7 +778,7 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="CurrentUser", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.cm* CurrentUser();
+    internal static extern unsafe std.unique_ptr_QUser* CurrentUser();
 
     [DllImport("Module1Native", EntryPoint="QUserIsLoggedIn", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -795,12 +795,12 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="QStringToStdWString", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.ap* QStringToStdWString(QString* p0, std.ap* p1);
+    internal static extern unsafe std.wstring* QStringToStdWString(QString* p0, std.wstring* p1);
 
     [DllImport("Module1Native", EntryPoint="QStringFromStdWString", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe QString* QStringFromStdWString(QString* p0, std.ap* p1);
+    internal static extern unsafe QString* QStringFromStdWString(QString* p0, std.wstring* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -893,7 +893,7 @@ internal partial class Module1
     [DllImport("Module1Native", EntryPoint="CurrentHttpClient", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.cq* CurrentHttpClient();
+    internal static extern unsafe std.unique_ptr_QHttpClient* CurrentHttpClient();
 
     [DllImport("Module1Native", EntryPoint="QHttpClientSetMode", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1183,7 +1183,7 @@ internal partial class Module1
     }
 
 
-    internal unsafe static uint MaxSize(std.ap* text)
+    internal unsafe static uint MaxSize(std.wstring* text)
     {
         return 2147483646U;
     }
@@ -1230,12 +1230,12 @@ internal partial class Module1
     }
 
 
-    internal unsafe static void DeallocList(ao* list, QListData.Data* data)
+    internal unsafe static void DeallocList(QListOfQString* list, QListData.Data* data)
     {
         // Reads the begin and end indexes stored at offsets 8 and 12 of the list data. Nodes start
         // at offset 16 and are 4 bytes each. Only the nodes in [begin, end) are destroyed before
         // the block itself is released.
-        DestroyNodes(list, (ao.Node*)((byte*)data + 16 + *(int*)((byte*)data + 8) * 4), (ao.Node*)((byte*)data + 16 + *(int*)((byte*)data + 12) * 4));
+        DestroyNodes(list, (QListOfQString.Node*)((byte*)data + 16 + *(int*)((byte*)data + 8) * 4), (QListOfQString.Node*)((byte*)data + 16 + *(int*)((byte*)data + 12) * 4));
         QListDataDispose(data);
     }
 
@@ -1276,13 +1276,13 @@ internal partial class Module1
     /// Destroys nodes from the back toward the front. Each node is a 4-byte QString handle, and an
     /// empty range does nothing.
     /// </summary>
-    internal unsafe static void DestroyNodes(ao* list, ao.Node* from, ao.Node* to)
+    internal unsafe static void DestroyNodes(QListOfQString* list, QListOfQString.Node* from, QListOfQString.Node* to)
     {
         if (from != to)
         {
             do
             {
-                to = (ao.Node*)((byte*)to - 4);
+                to = (QListOfQString.Node*)((byte*)to - 4);
                 QStringDestruct((QString*)to);
             }
             while (to != from);
@@ -1406,11 +1406,11 @@ internal partial class Module1
     /// released in the finally block, because the flag is set only after construction succeeds. If
     /// allocation returns null, a null slot object is passed on.
     /// </summary>
-    internal unsafe static void SingleShot(int interval, f.__l5.bz slot)
+    internal unsafe static void SingleShot(int interval, SingleShotLambda slot)
     {
-        QtPrivate.ca* slotObject;
+        QtPrivate.QFunctorSlotObject* slotObject;
         Qt.TimerType type = DefaultTimerType(interval);
-        QtPrivate.ca* memory = (QtPrivate.ca*)@new(12U);
+        QtPrivate.QFunctorSlotObject* memory = (QtPrivate.QFunctorSlotObject*)@new(12U);
         bool constructed = false;
         try
         {
@@ -1436,7 +1436,7 @@ internal partial class Module1
     }
 
 
-    internal unsafe static f.__l5.bz* ForwardSlot(f.__l5.bz* _Arg)
+    internal unsafe static SingleShotLambda* ForwardSlot(SingleShotLambda* _Arg)
     {
         return _Arg;
     }
@@ -1512,7 +1512,7 @@ internal partial class Module1
     /// 20, means the first field points to heap text instead. The text must be null-terminated,
     /// because the managed string is built by scanning for the terminator.
     /// </summary>
-    internal unsafe static string ToManagedString(std.ap* wstr)
+    internal unsafe static string ToManagedString(std.wstring* wstr)
     {
         char* str = (char*)wstr;
         if (*(uint*)((byte*)wstr + 20) >= 8U)
@@ -1571,7 +1571,7 @@ internal partial class Module1
         QListData.Data* data = *(QListData.Data**)list;
         if (!DerefCount((QtPrivate.RefCount*)data))
         {
-            DeallocList((ao*)list, data);
+            DeallocList((QListOfQString*)list, data);
         }
     }
 
@@ -1622,7 +1622,7 @@ internal partial class Module1
     internal unsafe static void CloseUserHelp(QGlobalApp* app)
     {
         void* helpSlot = (byte*)app + 20;
-        if (HasValue((std.cn*)helpSlot))
+        if (HasValue((std.unique_ptr_QUserHelp*)helpSlot))
         {
             QUserHelpClose(*(QUserHelp**)helpSlot);
         }
@@ -1667,7 +1667,7 @@ internal partial class Module1
     internal unsafe static void UpdateUserHelp(QGlobalApp* app, [MarshalAs(UnmanagedType.U1)] bool bMenuUpdate)
     {
         void* helpSlot = (byte*)app + 20;
-        if (HasValue((std.cn*)helpSlot))
+        if (HasValue((std.unique_ptr_QUserHelp*)helpSlot))
         {
             QUserHelpUpdate(*(QUserHelp**)helpSlot, bMenuUpdate);
         }
@@ -1677,7 +1677,7 @@ internal partial class Module1
     internal unsafe static bool IsUserHelpShown(QGlobalApp* app)
     {
         void* helpSlot = (byte*)app + 20;
-        if (HasValue((std.cn*)helpSlot))
+        if (HasValue((std.unique_ptr_QUserHelp*)helpSlot))
         {
             return QUserHelpIsShown(*(QUserHelp**)helpSlot);
         }
@@ -1699,7 +1699,7 @@ internal partial class Module1
     internal unsafe static void HideUserHelp(QGlobalApp* app)
     {
         void* helpSlot = (byte*)app + 20;
-        if (HasValue((std.cn*)helpSlot))
+        if (HasValue((std.unique_ptr_QUserHelp*)helpSlot))
         {
             QUserHelpHide(*(QUserHelp**)helpSlot);
         }
@@ -1709,7 +1709,7 @@ internal partial class Module1
     internal unsafe static bool IsUserHelpActive(QGlobalApp* app)
     {
         void* helpSlot = (byte*)app + 20;
-        if (HasValue((std.cn*)helpSlot))
+        if (HasValue((std.unique_ptr_QUserHelp*)helpSlot))
         {
             return QUserHelpIsActive(*(QUserHelp**)helpSlot);
         }
@@ -1729,19 +1729,19 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool HasValue(std.cn* v)
+    internal unsafe static bool HasValue(std.unique_ptr_QUserHelp* v)
     {
         return *(int*)v != 0;
     }
 
 
-    internal unsafe static void ConstructNode(ao* list, ao.Node* n, QString* t)
+    internal unsafe static void ConstructNode(QListOfQString* list, QListOfQString.Node* n, QString* t)
     {
         QStringConstruct((QString*)n, t);
     }
 
 
-    internal unsafe static void DestroyNode(ao* list, ao.Node* n)
+    internal unsafe static void DestroyNode(QListOfQString* list, QListOfQString.Node* n)
     {
         QStringDestruct((QString*)n);
     }
@@ -1930,7 +1930,7 @@ internal partial class Module1
     internal unsafe static void InitializeDefaultAppDomain(c.LanguageSupport* support)
     {
         // Stores the message that is reported if initializing the default domain fails.
-        WriteHandleString((dd*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        WriteHandleString((GcRootString*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         SetStartupFlag();
     }
 
@@ -1939,7 +1939,7 @@ internal partial class Module1
     internal unsafe static void InitializeUninitializer(c.LanguageSupport* support)
     {
         // Stores the message that is reported if registering the unload handler fails.
-        WriteHandleString((dd*)support, "The C++ module failed to load during registration for the unload events.\n");
+        WriteHandleString((GcRootString*)support, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUnloadHandler(DomainUnload);
     }
 
@@ -2017,7 +2017,7 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static c.LanguageSupport* ConstructLanguageSupport(c.LanguageSupport* support)
     {
-        AllocHandle((dd*)support);
+        AllocHandle((GcRootString*)support);
         return support;
     }
 
@@ -2025,7 +2025,7 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static void DestroyLanguageSupport(c.LanguageSupport* support)
     {
-        FreeHandle((dd*)support);
+        FreeHandle((GcRootString*)support);
     }
 
     [DebuggerStepThrough]
@@ -2041,7 +2041,7 @@ internal partial class Module1
         {
             // The message is stored first, so a failure later in start-up reports it as the load
             // error.
-            WriteHandleString((dd*)support, "The C++ module failed to load.\n");
+            WriteHandleString((GcRootString*)support, "The C++ module failed to load.\n");
             // Doing the increment in a finally block of a constrained region means a thread abort
             // cannot separate it from setting counted.
             RuntimeHelpers.PrepareConstrainedRegions();
@@ -2063,13 +2063,13 @@ internal partial class Module1
             }
             // The message is read after cleanup, so it reflects the last stage written before the
             // failure.
-            string message = ReadHandleString((dd*)support);
+            string message = ReadHandleString((GcRootString*)support);
             ThrowModuleLoadException(message, ex);
         }
     }
 
     [SecuritySafeCritical]
-    internal unsafe static string ReadHandleString(dd* p1)
+    internal unsafe static string ReadHandleString(GcRootString* p1)
     {
         // The GC handle is kept as a 32-bit integer in the first field, which assumes a 32-bit
         // process.
@@ -2080,7 +2080,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static dd* WriteHandleString(dd* p1, string t)
+    internal unsafe static GcRootString* WriteHandleString(GcRootString* p1, string t)
     {
         IntPtr value = (IntPtr)(*(int*)p1);
         GCHandle gchandle = GCHandle.FromIntPtr(value);
@@ -2090,7 +2090,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeHandle(dd* p1)
+    internal unsafe static void FreeHandle(GcRootString* p1)
     {
         IntPtr value = (IntPtr)(*(int*)p1);
         GCHandle gchandle = GCHandle.FromIntPtr(value);
@@ -2102,7 +2102,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal unsafe static dd* AllocHandle(dd* p1)
+    internal unsafe static GcRootString* AllocHandle(GcRootString* p1)
     {
         // The handle starts with a null target. WriteHandleString fills it later.
         IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(null));

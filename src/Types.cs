@@ -90,13 +90,10 @@ namespace c
     }
 }
 
-namespace f.__l5
+// The single-shot lambda's closure: the native function that its body runs.
+internal unsafe struct SingleShotLambda
 {
-    // The single-shot lambda's closure: the native function that its body runs.
-    internal unsafe struct bz
-    {
-        internal void* body;
-    }
+    internal void* body;
 }
 
 namespace std
@@ -122,7 +119,7 @@ namespace std
 
     // std::wstring with MSVC's layout: a 16-byte buffer or a pointer, the size at 16 and the capacity at 20.
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct ap
+    internal struct wstring
     {
     }
 
@@ -152,15 +149,15 @@ namespace std
     {
     }
 
-    internal struct cm
+    internal struct unique_ptr_QUser
     {
     }
 
-    internal struct cn
+    internal struct unique_ptr_QUserHelp
     {
     }
 
-    internal struct cq
+    internal struct unique_ptr_QHttpClient
     {
     }
 
@@ -215,6 +212,18 @@ namespace Qt
     internal enum WidgetAttribute
     {
     }
+
+    // QFlags<Qt::WindowType>.
+    internal struct WindowFlags
+    {
+        internal int i;
+    }
+
+    // QFlags<Qt::MouseButton>.
+    internal struct MouseButtons
+    {
+        internal int i;
+    }
 }
 
 namespace QtPrivate
@@ -228,7 +237,7 @@ namespace QtPrivate
     {
     }
 
-    internal struct ca
+    internal struct QFunctorSlotObject
     {
     }
 }
@@ -276,7 +285,7 @@ internal struct HWND__
 }
 
 // QList<QString>; its nodes are 4-byte QString handles.
-internal struct ao
+internal struct QListOfQString
 {
     internal struct Node
     {
@@ -285,31 +294,13 @@ internal struct ao
 }
 
 // gcroot<String^>: a 4-byte GC handle.
-internal struct dd
+internal struct GcRootString
 {
     internal int handle;
 }
 
-// QFlags<Qt::WindowType>.
-internal struct ar
-{
-    internal int i;
-}
-
-// QFlags<Qt::AlignmentFlag>.
+// QFlags<Qt::AlignmentFlag>, and the text interaction flags that the declarations pass as the same type.
 internal struct ah
-{
-    internal int i;
-}
-
-// QFlags<QIODevice::OpenModeFlag>.
-internal struct aq
-{
-    internal int i;
-}
-
-// QFlags<Qt::MouseButton>.
-internal struct at
 {
     internal int i;
 }
@@ -463,7 +454,6 @@ internal struct QCursor { }
 internal struct QFile { }
 internal struct QFileDevice { }
 internal struct QHBoxLayout { }
-internal struct QIODevice { }
 internal struct QKeyEvent { }
 internal struct QLabel { }
 internal struct QLayout { }
@@ -481,6 +471,15 @@ internal struct QTransform { }
 internal struct QTranslator { }
 internal struct QVariant { }
 internal struct QVBoxLayout { }
+
+internal struct QIODevice
+{
+    // QFlags<QIODevice::OpenModeFlag>.
+    internal struct OpenMode
+    {
+        internal int i;
+    }
+}
 
 internal struct QEvent
 {

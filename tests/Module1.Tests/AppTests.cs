@@ -168,7 +168,7 @@ public unsafe class AppTests
     public void SingleShotRunsOnceWhenDue()
     {
         QGlobalApp* app = Native.MakeApp(false);
-        f.__l5.bz closure;
+        SingleShotLambda closure;
         closure.body = (void*)Marshal.GetFunctionPointerForDelegate(slot);
         slotRuns = 0;
         Module1.SingleShot(100, closure);

@@ -30,7 +30,7 @@ public unsafe class MemoryTests
     {
         QString* text = Native.MakeString("node");
         QStringList list = default;
-        Module1.ConstructNode(null, (ao.Node*)Module1.QListDataAppend((QListData*)&list), text);
+        Module1.ConstructNode(null, (QListOfQString.Node*)Module1.QListDataAppend((QListData*)&list), text);
         Assert.Equal(0, Native.QStringIsDetached(text));
         *(int*)list.d = 2;
         Module1.DestroyStringList(&list);
@@ -45,7 +45,7 @@ public unsafe class MemoryTests
     {
         QString* text = Native.MakeString("shared");
         QString* copy = (QString*)Module1.@new(4);
-        ao.Node node;
+        QListOfQString.Node node;
         Module1.ConstructNode(null, &node, text);
         Module1.DestroyNode(null, &node);
         Assert.Equal(1, Native.QStringIsDetached(text));

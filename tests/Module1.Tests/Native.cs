@@ -66,7 +66,7 @@ internal static unsafe class Native
 
     internal static string Text(QString* text)
     {
-        byte* wstr = stackalloc byte[sizeof(std.ap)];
-        return Module1.ToManagedString(Module1.QStringToStdWString(text, (std.ap*)wstr));
+        byte* wstr = stackalloc byte[sizeof(std.wstring)];
+        return Module1.ToManagedString(Module1.QStringToStdWString(text, (std.wstring*)wstr));
     }
 }
