@@ -122,7 +122,7 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal unsafe static void UninitializeDefaultDomain()
+    internal unsafe static void UninitializeProcess()
     {
         ExitCallback(null);
     }

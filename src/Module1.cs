@@ -1985,7 +1985,7 @@ internal partial class Module1
                 InvokeAppExitCallback();
                 if (last)
                 {
-                    UninitializeDefaultDomain();
+                    UninitializeProcess();
                 }
             }
         }
@@ -2004,7 +2004,7 @@ internal partial class Module1
             InvokeAppExitCallback();
             if (last)
             {
-                UninitializeDefaultDomain();
+                UninitializeProcess();
             }
         }
         catch (Exception nestedException)
@@ -2069,45 +2069,45 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static string ReadHandleString(GcRootString* p1)
+    internal unsafe static string ReadHandleString(GcRootString* root)
     {
         // The GC handle is kept as a 32-bit integer in the first field, which assumes a 32-bit
         // process.
-        IntPtr value = (IntPtr)(*(int*)p1);
+        IntPtr value = (IntPtr)(*(int*)root);
         GCHandle gchandle = GCHandle.FromIntPtr(value);
         return (string)gchandle.Target;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static GcRootString* WriteHandleString(GcRootString* p1, string t)
+    internal unsafe static GcRootString* WriteHandleString(GcRootString* root, string t)
     {
-        IntPtr value = (IntPtr)(*(int*)p1);
+        IntPtr value = (IntPtr)(*(int*)root);
         GCHandle gchandle = GCHandle.FromIntPtr(value);
         gchandle.Target = t;
-        return p1;
+        return root;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeHandle(GcRootString* p1)
+    internal unsafe static void FreeHandle(GcRootString* root)
     {
-        IntPtr value = (IntPtr)(*(int*)p1);
+        IntPtr value = (IntPtr)(*(int*)root);
         GCHandle gchandle = GCHandle.FromIntPtr(value);
         // Zeroing the field after Free marks the handle as gone, so it is not freed twice through
         // this slot.
         gchandle.Free();
-        *(int*)p1 = 0;
+        *(int*)root = 0;
     }
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal unsafe static GcRootString* AllocHandle(GcRootString* p1)
+    internal unsafe static GcRootString* AllocHandle(GcRootString* root)
     {
         // The handle starts with a null target. WriteHandleString fills it later.
         IntPtr value = GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        *(int*)p1 = value.ToInt32();
-        return p1;
+        *(int*)root = value.ToInt32();
+        return root;
     }
 
 
